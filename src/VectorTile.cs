@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.Tilemaps;
+
+public class VectorTile : TileBase
+{
+    public Vector2 direction;
+}
