@@ -53,7 +53,6 @@ public static class Program
             $"time scale {Time.timeScale}, guests at {guests.GetChild(0).position} {guests.GetChild(1).position}"), null, 100, 1000);
         // Blocks for the pause while frames run.
         scene.BroadcastMessage("Start");
-        // Enter stands for the quit button.
         Console.ReadLine();
         scene.transform.GetComponent<ApplicationControls>().Quit();
     }
