@@ -21,16 +21,16 @@ public class GuestAIManager : MonoBehaviour
 
     void Awake()
     {
-        int count1 = guestHolder.childCount;
-        guests = new GuestAI[count1];
-        for (int i = 0; i < count1; i++)
+        int guestCount = guestHolder.childCount;
+        guests = new GuestAI[guestCount];
+        for (int i = 0; i < guestCount; i++)
         {
             guests[i] = guestHolder.GetChild(i).GetComponent<GuestAI>();
         }
 
-        int count2 = tilemapHolder.childCount;
-        tilemaps = new Tilemap[count2];
-        for (int i = 0; i < count2; i++)
+        int tilemapCount = tilemapHolder.childCount;
+        tilemaps = new Tilemap[tilemapCount];
+        for (int i = 0; i < tilemapCount; i++)
         {
             tilemaps[i] = tilemapHolder.GetChild(i).GetComponent<Tilemap>();
         }
